@@ -34,9 +34,9 @@ namespace EasyWeb
 			process.StartInfo = new ProcessStartInfo(Application.StartupPath + "\\gacutil.exe", "/i Cassini.dll");
 			process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
 			process.Start();
-			string text = Application.StartupPath + "\\web";
+			string webPath = Application.StartupPath + "\\web";
 			int port = Properties.Settings.Default.Port;
-			Cassini.Server server = new Cassini.Server(port, "/", text);
+			Cassini.Server server = new Cassini.Server(port, "/", webPath);
 			try
 			{
 				server.Start();
